@@ -25,6 +25,20 @@ public class CrossPromo : MonoBehaviour {
 
 	void Start()
 	{
+		if (!generatedOnce)
+		{
+			_instance = this;
+			DontDestroyOnLoad (gameObject);
+			if (Application.internetReachability != NetworkReachability.NotReachable) {
+				StartCoroutine ("GetPromoApps");
+				StartCoroutine ("GetDialogBox");
+			}
+			generatedOnce = true;
+		}
+		else
+		{
+			Destroy (gameObject);
+		}
 	}
 
 	IEnumerator GetDialogBox()
