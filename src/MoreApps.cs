@@ -122,7 +122,7 @@ public class MoreApps : MonoBehaviour {
 					scrollChild.transform.parent = moreAppsGrid.transform;
 					scrollChild.transform.localScale = Vector3.one;
 					
-					if(i>9)
+					if(iconsAppsChildCreated>9)
 					{
 						scrollChild.transform.name = "9"+iconsAppsChildCreated;
 					}
