@@ -85,8 +85,7 @@ public class gameplayProperties : MonoBehaviour {
 		selectionMenuProp.SetActive (true);
 		// The back button is wired at runtime because the panel is a fresh clone each time.
 		GameObject.Find ("PreviousButton").GetComponent<UIEventTrigger> ().onClick.Add (new EventDelegate (BackFunctionality));
-		// Setting this field matters: Update picks back or quit by whether mainMenu is active or
-		// destroyed.
+		// Setting this field matters: Update picks back or quit by whether mainMenu is active.
 		mainMenu = GameObject.Find ("MainMenu");
 		mainMenu.SetActive (false);
 		SoundManager.instance.ButtonSound();
@@ -139,7 +138,7 @@ public class gameplayProperties : MonoBehaviour {
 		}
 		// Escape with the main menu hidden works like the back button; with it showing the app
 		// exits.
-		if(Input.GetKeyDown(KeyCode.Escape) && !mainMenu){
+		if(Input.GetKeyDown(KeyCode.Escape) && !mainMenu.activeSelf){
 			GoogleMobileAdsDemoScript._instance.ShowBanner();
 			playButton.SetActive (true);
 			if (moreAppsButton) {
@@ -215,7 +214,7 @@ public class gameplayProperties : MonoBehaviour {
 				Destroy(char4GameplayProp);
 		}
 	}
-	else if(Input.GetKeyDown(KeyCode.Escape) && mainMenu){
+	else if(Input.GetKeyDown(KeyCode.Escape) && mainMenu.activeSelf){
 			// If more apps were found an exit interstitial is shown instead of quitting right
 			// away.
 			if (MoreApps.moreAppsFound) {
