@@ -210,7 +210,7 @@ public class MoreApps : MonoBehaviour {
 						GameObject scrollChild = Instantiate(featuredChildPrefab) as GameObject;
 						scrollChild.transform.parent = featuredAppsGrid.transform;
 						scrollChild.transform.localScale = Vector3.one;
-						if(i>9)
+						if(featuredCount>9)
 						{
 							scrollChild.transform.name = "9"+featuredCount;
 						}

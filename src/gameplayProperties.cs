@@ -151,7 +151,7 @@ public class gameplayProperties : MonoBehaviour {
 	SoundManager.instance.audioSource3.Stop();
 		SoundManager.instance.ButtonClick();
 		SoundManager.instance.audioSource2.Stop();
-		if(selectionMenu != null)
+		if(selectionMenuProp.activeSelf)
 		{
 			SoundManager.instance.backGroundMusicPlay(); 
 			mainMenu.SetActive(true);
@@ -244,7 +244,7 @@ public class gameplayProperties : MonoBehaviour {
 		SoundManager.instance.audioSource3.Stop();
 		SoundManager.instance.ButtonClick();
 		SoundManager.instance.audioSource2.Stop();
-		if(selectionMenu != null)
+		if(selectionMenuProp.activeSelf)
 		{
 			SoundManager.instance.backGroundMusicPlay(); 
 			mainMenu.SetActive(true);

@@ -34,6 +34,7 @@ public class CrossPromoTests : Game
 	public void MoreAppsListsTheOtherAppsAndOpensTheirLinks ()
 	{
 		Start (true);
+		Play ("wait 1");
 		Play ("tap CancelButton");
 		var said = Play ("tap MoreAppsButton");
 		Assert.Equal (1, Count (said, "Interstitial shown"));
@@ -44,10 +45,10 @@ public class CrossPromoTests : Game
 		var labels = grid.SelectMany (c => c).Where (s => s.gameObject.activeSelf).Select (s => s.GetComponent<UILabel> ().text).ToList ();
 		Assert.Equal (11, labels.Count);
 		Assert.DoesNotContain ("Little Dentist Doctor", labels);
-		Assert.Equal (3, GameObject.Find ("FeaturedAppsGrid").transform.Count ());
+		Assert.Equal ("1 2 3 4 5 6 7 8 9 910", string.Join (" ", GameObject.Find ("FeaturedAppsGrid").transform.Select (c => c.name)));
 		Assert.Contains (store + "com.example.pizzamaker", Play ("tap 1/1/InstallButton"));
 		Assert.Contains (store + "com.example.spacezoo", Play ("tap 4/2/InstallButton"));
-		Assert.Contains (store + "com.example.junglerun", Play ("tap FeaturedAppsGrid/3"));
+		Assert.Contains (store + "com.example.dressup", Play ("tap FeaturedAppsGrid/9"));
 		Play ("tap CloseButton");
 		Assert.False (Shows ("MoreAppsPanel"));
 		Assert.True (Shows ("PlayButton") && Shows ("RateButton") && Shows ("PromoButton") && Shows ("MoreAppsButton"));
@@ -57,6 +58,7 @@ public class CrossPromoTests : Game
 	public void EscapeOnTheMainMenuOpensTheExitScreenWhoseCrossQuits ()
 	{
 		Start (true);
+		Play ("wait 1");
 		Play ("tap CancelButton");
 		Assert.Contains ("Interstitial shown", Play ("escape"));
 		Assert.True (Shows ("MoreAppsPanel/ExitCross"));

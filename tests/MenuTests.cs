@@ -49,20 +49,25 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void BackReturnsToTheMainMenuWithOneInterstitialAfterAGameOver ()
+	public void BackGoesFromAPlayPanelToTheSelectionThenToTheMainMenuWithOneInterstitialAfterAGameOver ()
 	{
 		Start (false);
 		Play ("tap PlayButton");
 		Play ("tap char3");
 		Play ("wait 4");
 		var said = Play ("tap MainGamePlayPanelForCharacter3(Clone)/PreviousButton");
-		Assert.Equal ("Banner shown\nVoice stops\nEffects plays buttonClick\nMusic stops\nMusic plays backGroundMusic\n", said.Replace ("\r", ""));
-		Assert.True (Shows ("MainMenu") && Shows ("MoreAppsButton"));
-		Assert.False (Shows ("MainGamePlayPanelForCharacter3(Clone)") || Shows ("MainCharacterSelectionPanel(Clone)"));
+		Assert.Equal ("Banner shown\nVoice stops\nEffects plays buttonClick\nMusic stops\n", said.Replace ("\r", ""));
+		Assert.False (Shows ("MainMenu") || Shows ("MainGamePlayPanelForCharacter3(Clone)"));
+		var character = GameObject.Find ("MainCharacterSelectionPanel(Clone)/char3").transform;
+		Assert.Equal ((new Vector3 (-100, -140, 0), new Vector3 (25, 25, 0)), (character.localPosition, character.localScale));
+		Assert.True (GameObject.Find ("char2").GetComponent<BoxCollider> ().enabled);
 
 		PlayerPrefs.SetInt ("itsGameOver", 1);
-		Play ("tap PlayButton");
-		Assert.Equal (1, Count (Play ("tap PreviousButton"), "Interstitial shown"));
+		said = Play ("tap PreviousButton");
+		Assert.Equal (1, Count (said, "Interstitial shown"));
+		Assert.Contains ("Music plays backGroundMusic", said);
+		Assert.True (Shows ("MainMenu") && Shows ("MoreAppsButton"));
+		Assert.False (Shows ("MainCharacterSelectionPanel(Clone)"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("itsGameOver"));
 	}
 
@@ -77,8 +82,11 @@ public class MenuTests : Game
 		Play ("tap char4");
 		Play ("wait 4");
 		Assert.Contains ("Banner shown", Play ("escape"));
+		Assert.True (Shows ("MainCharacterSelectionPanel(Clone)/char4"));
+		Assert.False (Shows ("MainGamePlayPanelForCharacter4(Clone)") || Shows ("MainMenu"));
+		Play ("escape");
 		Assert.True (Shows ("MainMenu"));
-		Assert.False (Shows ("MainGamePlayPanelForCharacter4(Clone)") || Application.quit);
+		Assert.False (Application.quit);
 		Assert.Contains ("Application.Quit", Play ("escape"));
 		Assert.True (Application.quit);
 	}
