@@ -81,7 +81,7 @@ public class gameplayProperties : MonoBehaviour {
 		selectionMenuProp = Instantiate (selectionMenu)as GameObject;
 		selectionMenuProp.transform.parent = this.gameObject.transform;
 		// Reparenting can change the scale, so it is set back to 1.
-		selectionMenuProp.transform.localScale = new Vector3 (1, 1, 1);
+		selectionMenuProp.transform.localScale = Vector3.one;
 		selectionMenuProp.SetActive (true);
 		// The back button is wired at runtime because the panel is a fresh clone each time.
 		GameObject.Find ("PreviousButton").GetComponent<UIEventTrigger> ().onClick.Add (new EventDelegate (BackFunctionality));
@@ -93,7 +93,7 @@ public class gameplayProperties : MonoBehaviour {
 	public void StartChar1(){
 		char1GameplayProp = Instantiate (char1Gameplay)as GameObject;
 		char1GameplayProp.transform.parent = this.gameObject.transform;
-		char1GameplayProp.transform.localScale = new Vector3 (1, 1, 1);
+		char1GameplayProp.transform.localScale = Vector3.one;
 		char1GameplayProp.SetActive (true);
 		// The path includes the clone name so the back button of this play panel is found and not
 		// the one on the selection panel.
@@ -107,7 +107,7 @@ public class gameplayProperties : MonoBehaviour {
 	public void StartChar2(){
 		char2GameplayProp = Instantiate (char2Gameplay)as GameObject;
 		char2GameplayProp.transform.parent = this.gameObject.transform;
-		char2GameplayProp.transform.localScale = new Vector3 (1, 1, 1);
+		char2GameplayProp.transform.localScale = Vector3.one;
 		char2GameplayProp.SetActive (true);
 		GameObject.Find ("MainGamePlayPanelForCharacter2(Clone)/PreviousButton").GetComponent<UIEventTrigger> ().onClick.Add (new EventDelegate (BackFunctionality));
 		selectionMenuProp = GameObject.Find("MainCharacterSelectionPanel(Clone)");
@@ -116,7 +116,7 @@ public class gameplayProperties : MonoBehaviour {
 	public void StartChar3(){
 		char3GameplayProp = Instantiate (char3Gameplay)as GameObject;
 		char3GameplayProp.transform.parent = this.gameObject.transform;
-		char3GameplayProp.transform.localScale = new Vector3 (1, 1, 1);
+		char3GameplayProp.transform.localScale = Vector3.one;
 		char3GameplayProp.SetActive (true);
 		GameObject.Find ("MainGamePlayPanelForCharacter3(Clone)/PreviousButton").GetComponent<UIEventTrigger> ().onClick.Add (new EventDelegate (BackFunctionality));
 		selectionMenuProp = GameObject.Find("MainCharacterSelectionPanel(Clone)");
@@ -125,7 +125,7 @@ public class gameplayProperties : MonoBehaviour {
 	public void StartChar4(){
 		char4GameplayProp = Instantiate (char4Gameplay)as GameObject;
 		char4GameplayProp.transform.parent = this.gameObject.transform;
-		char4GameplayProp.transform.localScale = new Vector3 (1, 1, 1);
+		char4GameplayProp.transform.localScale = Vector3.one;
 		char4GameplayProp.SetActive (true);
 		GameObject.Find ("MainGamePlayPanelForCharacter4(Clone)/PreviousButton").GetComponent<UIEventTrigger> ().onClick.Add (new EventDelegate (BackFunctionality));
 		selectionMenuProp = GameObject.Find("MainCharacterSelectionPanel(Clone)");
